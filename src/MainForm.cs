@@ -114,8 +114,8 @@ namespace EleCon
             dateTimePickerEnd.Value = config.dtEnd;
 
             comboBoxKind.Items.Clear();
-            comboBoxKind.Items.Add(Config.kindText[(int)Config.Kind.avg]);
-            comboBoxKind.Items.Add(Config.kindText[(int)Config.Kind.max]);
+            comboBoxKind.Items.Add(Config.kindText[(int)Config.Kind.Amp]);
+            comboBoxKind.Items.Add(Config.kindText[(int)Config.Kind.Kwh]);
             // The combo items must stay in Config.Kind order, since the enum value is used
             // directly as the index.
             comboBoxKind.SelectedIndex = (int)config.kind;

@@ -93,7 +93,7 @@ namespace EleCon
             System.Console.Write(e.ToString());
             // Only a file that cannot be opened is reported as NoSuchFile; every other database
             // error is reported as Other.
-            if (e.ErrorCode == System.Data.SQLite.SQLiteErrorCode.CantOpen)// Unable to open the database file
+            if (e.ResultCode == System.Data.SQLite.SQLiteErrorCode.CantOpen)// Unable to open the database file
             {
               return ErrorReason.NoSuchFile;
             }
@@ -145,7 +145,7 @@ namespace EleCon
           catch (System.Data.SQLite.SQLiteException e)
           {
             System.Console.Write(e.ToString());
-            if (e.ErrorCode == System.Data.SQLite.SQLiteErrorCode.CantOpen)// Unable to open the database file
+            if (e.ResultCode == System.Data.SQLite.SQLiteErrorCode.CantOpen)// Unable to open the database file
             {
               return ErrorReason.NoSuchFile;
             }
@@ -195,7 +195,7 @@ namespace EleCon
           catch (System.Data.SQLite.SQLiteException e)
           {
             System.Console.Write(e.ToString());
-            if (e.ErrorCode == System.Data.SQLite.SQLiteErrorCode.CantOpen)// Unable to open the database file
+            if (e.ResultCode == System.Data.SQLite.SQLiteErrorCode.CantOpen)// Unable to open the database file
             {
               return ErrorReason.NoSuchFile;
             }
@@ -361,7 +361,7 @@ namespace EleCon
                 // reading
                 //
                 double value = 0.0;
-                if (parent.config.kind == Config.Kind.Amps)
+                if (parent.config.kind == Config.Kind.Amp)
                 {
                   value = amp;
                 }
@@ -508,7 +508,7 @@ namespace EleCon
           catch (System.Data.SQLite.SQLiteException e)
           {
             System.Console.Write(e.ToString());
-            if (e.ErrorCode == System.Data.SQLite.SQLiteErrorCode.CantOpen)// Unable to open the database file
+            if (e.ResultCode == System.Data.SQLite.SQLiteErrorCode.CantOpen)// Unable to open the database file
             {
               parent.Enabled = true;
 
