@@ -185,39 +185,49 @@ namespace Tests
         }
 
         [Fact]
-        public void AutoUpdateRedrawsUpToNowKeepingTheWidthAndBothStatesAreRestored()
+        public void AutoUpdateRedrawsUpToNowKeepingTheWidthOnlyWithAutoScrollAndBothStatesAreRestored()
         {
             Start();
+            Sql("DELETE FROM energy_history WHERE dt > datetime('now', 'localtime', '-10 minutes')");
             Find<CheckBox>("checkBoxAutoUpdate").Checked = true;
             Find<CheckBox>("checkBoxAutoScroll").Checked = true;
             DateTime newest = Newest;
             Draw(newest.AddHours(-1), newest);
-            int before = Chart.Series[0].Points.Count;
 
             DateTime now = DateTime.Now;
             DateTime minute = now.AddTicks(-(now.Ticks % TimeSpan.TicksPerMinute));
             Sql("INSERT INTO energy_history VALUES (1001, '" + minute.ToString("yyyy-MM-dd HH:mm:ss") + "', 0.1, 600, 0.27)");
-            // A minute has passed since the last read.
+            AMinutePasses();
+            // The end lands up to a minute past now.
+            Assert.InRange(EndPicker.Value, minute, minute.AddMinutes(1.01));
+            Assert.Equal(60, Minutes(BeginPicker.Value, EndPicker.Value));
+            DataPoint last = Chart.Series[0].Points.Last(p => !p.IsEmpty);
+            Assert.Equal(minute.ToOADate(), last.XValue, 9);
+            Assert.Equal(6.0, last.YValues[0], 9);
+
+            Find<CheckBox>("checkBoxAutoScroll").Checked = false;
+            Draw(newest.AddHours(-1), newest);
+            AMinutePasses();
+            Assert.Equal(newest.AddHours(-1), BeginPicker.Value);
+            Assert.InRange(EndPicker.Value, minute, minute.AddMinutes(1.01));
+
+            form.Dispose();
+            Start(false);
+            Assert.True(Find<CheckBox>("checkBoxAutoUpdate").Checked);
+            Assert.False(Find<CheckBox>("checkBoxAutoScroll").Checked);
+            Assert.Equal(dbPath, form.config.dbPath);
+        }
+
+        private void AMinutePasses()
+        {
             typeof(MainForm).GetField("lastUpdate", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static)
                 .SetValue(null, DateTime.Now.AddMinutes(-1));
-            DateTime until = DateTime.Now.AddSeconds(3);
+            DateTime until = DateTime.Now.AddSeconds(2.5);
             while (DateTime.Now < until)
             {
                 Application.DoEvents();
                 System.Threading.Thread.Sleep(50);
             }
-
-            // The end lands up to a minute past now.
-            Assert.InRange(EndPicker.Value, minute, minute.AddMinutes(1.01));
-            Assert.Equal(60, Minutes(BeginPicker.Value, EndPicker.Value));
-            Assert.Equal(6.0, Chart.Series[0].Points.Last(p => !p.IsEmpty).YValues[0], 9);
-            Assert.True(Chart.Series[0].Points.Count >= before);
-
-            form.Dispose();
-            Start(false);
-            Assert.True(Find<CheckBox>("checkBoxAutoUpdate").Checked);
-            Assert.True(Find<CheckBox>("checkBoxAutoScroll").Checked);
-            Assert.Equal(dbPath, form.config.dbPath);
         }
 
         [Fact]

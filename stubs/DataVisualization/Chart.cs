@@ -12,11 +12,11 @@ namespace System.Windows.Forms.DataVisualization.Charting
 {
     public enum SeriesChartType { Line, Area }
     public enum MarkerStyle { None, Star4 }
-    public enum ChartDashStyle { Solid, Dash }
-    public enum ChartValueType { Auto, DateTime }
+    public enum ChartDashStyle { Dash }
+    public enum ChartValueType { DateTime }
     public enum AxisType { Primary, Secondary }
-    public enum IntervalAutoMode { FixedCount, VariableCount }
-    public enum DateTimeIntervalType { Auto, Minutes }
+    public enum IntervalAutoMode { VariableCount }
+    public enum DateTimeIntervalType { Minutes }
 
     public class Chart : Control, ISupportInitialize
     {
