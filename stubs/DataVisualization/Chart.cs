@@ -6,6 +6,7 @@ using System;
 using System.Collections.ObjectModel;
 using System.ComponentModel;
 using System.Drawing;
+using System.Drawing.Drawing2D;
 using System.Linq;
 
 namespace System.Windows.Forms.DataVisualization.Charting
@@ -40,17 +41,34 @@ namespace System.Windows.Forms.DataVisualization.Charting
         protected override void OnPaint(PaintEventArgs e)
         {
             base.OnPaint(e);
-            Draw(e.Graphics, ClientRectangle);
+            Draw(e.Graphics, ClientRectangle, false);
         }
 
-        internal void Draw(Graphics g, Rectangle bounds)
+        internal void Draw(Graphics g, Rectangle bounds, bool printing)
         {
+            // Mono's printer graphics scales the positions of DrawString, so printed text is drawn
+            // as outlines, with the size in hundredths of an inch.
+            void Text(string text, Font textFont, float x, float y, StringAlignment alignment = StringAlignment.Near)
+            {
+                using (StringFormat format = new StringFormat { Alignment = alignment })
+                using (GraphicsPath path = new GraphicsPath())
+                {
+                    if (!printing)
+                    {
+                        g.DrawString(text, textFont, Brushes.Black, x, y, format);
+                        return;
+                    }
+                    path.AddString(text, textFont.FontFamily, (int)textFont.Style, textFont.SizeInPoints * 100 / 72, new PointF(x, y), format);
+                    g.FillPath(Brushes.Black, path);
+                }
+            }
+
             using (Font font = new Font(Font.FontFamily, 9))
             {
                 float top = bounds.Top + 4;
                 foreach (Title title in Titles)
                 {
-                    g.DrawString(title.Text, font, Brushes.Black, bounds.Left + 4, top);
+                    Text(title.Text, font, bounds.Left + 4, top);
                     top += font.Height;
                 }
                 ChartArea area = ChartAreas.FirstOrDefault();
@@ -107,16 +125,15 @@ namespace System.Windows.Forms.DataVisualization.Charting
                     float yLabelX = axisType == AxisType.Primary ? bounds.Left + 4 : plot.Right + 4;
                     if (axisType == AxisType.Primary)
                     {
-                        g.DrawString(area.AxisY.Title, area.AxisY.TitleFont ?? font, Brushes.Black, yLabelX, plot.Top);
+                        Text(area.AxisY.Title, area.AxisY.TitleFont ?? font, yLabelX, plot.Top);
                     }
-                    g.DrawString(yMax.ToString("0.###"), font, Brushes.Black, yLabelX, plot.Top + font.Height * 2);
-                    g.DrawString(yMin.ToString("0.###"), font, Brushes.Black, yLabelX, plot.Bottom - font.Height);
+                    Text(yMax.ToString("0.###"), font, yLabelX, plot.Top + font.Height * 2);
+                    Text(yMin.ToString("0.###"), font, yLabelX, plot.Bottom - font.Height);
                 }
                 string format = area.AxisX.LabelStyle.Format;
-                g.DrawString(DateTime.FromOADate(xMin).ToString(format), font, Brushes.Black, plot.Left, plot.Bottom + 2);
-                string endLabel = DateTime.FromOADate(xMax).ToString(format);
-                g.DrawString(endLabel, font, Brushes.Black, plot.Right - g.MeasureString(endLabel, font).Width, plot.Bottom + 2);
-                g.DrawString(area.AxisX.Title, area.AxisX.TitleFont ?? font, Brushes.Black, plot.Left + plot.Width / 2, plot.Bottom + 2);
+                Text(DateTime.FromOADate(xMin).ToString(format), font, plot.Left, plot.Bottom + 2);
+                Text(DateTime.FromOADate(xMax).ToString(format), font, plot.Right, plot.Bottom + 2, StringAlignment.Far);
+                Text(area.AxisX.Title, area.AxisX.TitleFont ?? font, plot.Left + plot.Width / 2, plot.Bottom + 2, StringAlignment.Center);
             }
         }
     }
@@ -132,7 +149,7 @@ namespace System.Windows.Forms.DataVisualization.Charting
 
         public void PrintPaint(Graphics graphics, Rectangle position)
         {
-            chart.Draw(graphics, position);
+            chart.Draw(graphics, position, true);
         }
     }
 
