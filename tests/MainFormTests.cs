@@ -30,7 +30,7 @@ namespace Tests
         }
 
         [Fact]
-        public void RangeDrawMarksTheRequestedEndsWithEmptyPoints()
+        public void RangeDrawMarksTheRequestedEndsWithEmptyPointsAndEnterDrawsToo()
         {
             Start();
             DateTime oldest = Oldest;
@@ -41,8 +41,11 @@ namespace Tests
             Assert.Equal(oldest.AddMinutes(-30).ToOADate(), points.First().XValue, 9);
             Assert.Equal(31, points.Count(p => !p.IsEmpty));
 
+            // Enter in a date picker draws too.
             DateTime newest = Newest;
-            Draw(newest.AddMinutes(-30), newest.AddMinutes(30));
+            BeginPicker.Value = newest.AddMinutes(-30);
+            EndPicker.Value = newest.AddMinutes(30);
+            Raise(EndPicker, "OnKeyDown", new KeyEventArgs(Keys.Return));
             Assert.True(Chart.Series[0].Points.Last().IsEmpty);
             Assert.False(Chart.Series[0].Points.First().IsEmpty);
         }
