@@ -38,7 +38,6 @@ namespace EleCon
             wkConfig.dbPath = textBoxDbPath.Text;
             EnergyParam energyParam = new EnergyParam();
 
-            energySensorList.Clear();
             listBoxSensor.Items.Clear();
 
             ReadDBDrawChart readDBDC = new ReadDBDrawChart();

@@ -51,15 +51,17 @@ namespace System.Windows.Forms.DataVisualization.Charting
             void Text(string text, Font textFont, float x, float y, StringAlignment alignment = StringAlignment.Near)
             {
                 using (StringFormat format = new StringFormat { Alignment = alignment })
-                using (GraphicsPath path = new GraphicsPath())
                 {
                     if (!printing)
                     {
                         g.DrawString(text, textFont, Brushes.Black, x, y, format);
                         return;
                     }
-                    path.AddString(text, textFont.FontFamily, (int)textFont.Style, textFont.SizeInPoints * 100 / 72, new PointF(x, y), format);
-                    g.FillPath(Brushes.Black, path);
+                    using (GraphicsPath path = new GraphicsPath())
+                    {
+                        path.AddString(text, textFont.FontFamily, (int)textFont.Style, textFont.SizeInPoints * 100 / 72, new PointF(x, y), format);
+                        g.FillPath(Brushes.Black, path);
+                    }
                 }
             }
 
