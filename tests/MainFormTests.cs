@@ -252,12 +252,12 @@ namespace Tests
             int listed = 0;
             WhenShown(f => f is ConfigForm, f =>
             {
-                f.Controls.Find("textBoxDbPath", true)[0].Text = dbPath;
+                Find<TextBox>("textBoxDbPath", f).Text = dbPath;
                 f.ValidateChildren();
-                ListBox list = (ListBox)f.Controls.Find("listBoxSensor", true)[0];
+                ListBox list = Find<ListBox>("listBoxSensor", f);
                 listed = list.Items.Count;
                 list.SelectedIndex = 1;
-                ((Button)f.Controls.Find("buttonOK", true)[0]).PerformClick();
+                Find<Button>("buttonOK", f).PerformClick();
             });
             Click("button1");
 
@@ -288,9 +288,9 @@ namespace Tests
                 box.Close();
                 WhenShown(f => f is ConfigForm, f =>
                 {
-                    listed = ((ListBox)f.Controls.Find("listBoxSensor", true)[0]).Items.Count;
-                    f.Controls.Find("textBoxDbPath", true)[0].Text = dbPath;
-                    ((Button)f.Controls.Find("buttonCancel", true)[0]).PerformClick();
+                    listed = Find<ListBox>("listBoxSensor", f).Items.Count;
+                    Find<TextBox>("textBoxDbPath", f).Text = dbPath;
+                    Find<Button>("buttonCancel", f).PerformClick();
                 });
             });
             Click("button1");
@@ -314,14 +314,14 @@ namespace Tests
             Bitmap page = null;
             WhenShown(f => f is PrintPreviewForm, f =>
             {
-                PrintDocument pd = ((PrintPreviewControl)f.Controls.Find("printPreviewControl1", true)[0]).Document;
+                PrintDocument pd = Find<PrintPreviewControl>("printPreviewControl1", f).Document;
                 settings = pd.DefaultPageSettings;
                 pd.PrintPage += (s, e) => margins = e.MarginBounds;
                 PreviewPrintController controller = new PreviewPrintController();
                 pd.PrintController = controller;
                 pd.Print();
                 page = new Bitmap(controller.GetPreviewPageInfo()[0].Image);
-                ((ToolStrip)f.Controls.Find("toolStrip1", true)[0]).Items["toolStripButtonPrint"].PerformClick();
+                Find<ToolStrip>("toolStrip1", f).Items["toolStripButtonPrint"].PerformClick();
                 f.Close();
             });
             Click("buttonPrint");

@@ -89,9 +89,10 @@ namespace Tests
             }
         }
 
-        protected T Find<T>(string name) where T : Control
+        /// <summary>Finds a control by name in the main window, or in the given form.</summary>
+        protected T Find<T>(string name, Control root = null) where T : Control
         {
-            return (T)form.Controls.Find(name, true).Single();
+            return (T)(root ?? form).Controls.Find(name, true).Single();
         }
 
         protected void Click(string name)
