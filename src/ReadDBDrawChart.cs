@@ -270,9 +270,8 @@ namespace EleCon
             // date as x labbel
             ampSeries2.XValueType = ChartValueType.DateTime;
             // Window length is one slot per ten minutes of range, e.g. a 60 minute range gives 6
-            // slots. A range under ten minutes gives 0 slots, and the division below then yields
-            // NaN.
-            int ampSize2 = (int)((dtEnd - dtBegin).TotalMinutes/10);
+            // slots. A range under ten minutes gets 1 slot, so its average is each reading itself.
+            int ampSize2 = Math.Max(1, (int)((dtEnd - dtBegin).TotalMinutes/10));
             double[] aArray = new double[ampSize2];
             int a = 0;
             for (int i = 0; i < ampSize2; i++)
@@ -324,12 +323,9 @@ namespace EleCon
             //
             string sql = "SELECT CAST(ch1_amps_avg as real), CAST(ch1_kw_avg as real), cost, dt from energy_history WHERE addr = @addr";
             cmdSelect.Parameters.AddWithValue("@addr", string.Format("{0}", config.sensorAddr));
-            if (rangeFlg == true)
-            {
-              // Begin uses second 00 and end second 59, so the whole end minute is included; e.g.
-              // 10:05 to 10:20 covers 10:05:00 through 10:20:59.
-              sql += " AND '" + dtBegin.ToString("yyyy-MM-dd HH:mm:00") + "' <= dt AND dt <= '" + dtEnd.ToString("yyyy-MM-dd HH:mm:59") + "'";
-            }
+            // Begin uses second 00 and end second 59, so the whole end minute is included; e.g.
+            // 10:05 to 10:20 covers 10:05:00 through 10:20:59.
+            sql += " AND '" + dtBegin.ToString("yyyy-MM-dd HH:mm:00") + "' <= dt AND dt <= '" + dtEnd.ToString("yyyy-MM-dd HH:mm:59") + "'";
             sql += " ORDER BY dt ASC";
             if (ReadDBDrawChart_DEBUG_LOG)System.Console.WriteLine("sql " + sql);
             cmdSelect.CommandText = sql;

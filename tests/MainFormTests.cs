@@ -27,6 +27,17 @@ namespace Tests
             Assert.Equal(amps.Skip(55).Average(), Chart.Series[1].Points.Last().YValues[0], 9);
             Assert.StartsWith("センサーアドレス 1001  データ取得日時 ", Chart.Titles[0].Text);
             Assert.Equal("期間 0日 1時間 0分", Find<Label>("labelMin").Text);
+
+            // A range under ten minutes is drawn too, its average being each reading itself.
+            Draw(end.AddMinutes(-5), end);
+            Assert.Equal(6, Chart.Series[0].Points.Count);
+            Assert.Equal(Chart.Series[0].Points.Select(p => p.YValues[0]), Chart.Series[1].Points.Select(p => p.YValues[0]));
+
+            // With no range chosen, the reader charts the last 60 minutes only.
+            DateTime begin = DateTime.MinValue, now = DateTime.MinValue, lastUpdate = DateTime.MinValue;
+            Chart chart = Chart;
+            Assert.Equal(ReadDBDrawChart.ErrorReason.OK, new ReadDBDrawChart().readDBDrawChart(form, form.config, ref chart, ref begin, ref now, false, ref lastUpdate));
+            Assert.InRange(begin, DateTime.Now.AddMinutes(-61), now);
         }
 
         [Fact]
