@@ -63,11 +63,12 @@ namespace EleCon
             {
                 Config wkConfig;
                 XmlSerializer configSerializer = new XmlSerializer(typeof(Config));
-                FileStream configStream = new FileStream(config.configPath, FileMode.Open);
+                using (FileStream configStream = new FileStream(config.configPath, FileMode.Open))
+                {
+                    wkConfig = (Config)configSerializer.Deserialize(configStream);
                 
-                wkConfig = (Config)configSerializer.Deserialize(configStream);
-                
-                configStream.Close();                
+                    configStream.Close();                
+                }
                 wkConfig.configPath = config.configPath;
 
                 return wkConfig;
