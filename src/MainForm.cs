@@ -66,8 +66,6 @@ namespace EleCon
                 using (FileStream configStream = new FileStream(config.configPath, FileMode.Open))
                 {
                     wkConfig = (Config)configSerializer.Deserialize(configStream);
-                
-                    configStream.Close();                
                 }
                 wkConfig.configPath = config.configPath;
 
