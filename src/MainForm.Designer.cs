@@ -55,7 +55,7 @@ namespace EleCon
             this.buttonFuture = new System.Windows.Forms.Button();
             this.buttonPastEnd = new System.Windows.Forms.Button();
             this.buttonFutureEnd = new System.Windows.Forms.Button();
-            this.button1 = new System.Windows.Forms.Button();
+            this.buttonConfig = new System.Windows.Forms.Button();
             this.labelMin = new System.Windows.Forms.Label();
             this.toolTip1 = new System.Windows.Forms.ToolTip(this.components);
             this.button7Day = new System.Windows.Forms.Button();
@@ -315,15 +315,15 @@ namespace EleCon
             this.buttonFutureEnd.UseVisualStyleBackColor = true;
             this.buttonFutureEnd.Click += new System.EventHandler(this.buttonLeftRight_Click);
             // 
-            // button1
+            // buttonConfig
             // 
-            this.button1.Location = new System.Drawing.Point(8, 35);
-            this.button1.Name = "button1";
-            this.button1.Size = new System.Drawing.Size(45, 23);
-            this.button1.TabIndex = 20;
-            this.button1.Text = "設定";
-            this.button1.UseVisualStyleBackColor = true;
-            this.button1.Click += new System.EventHandler(this.buttonConfig_Click);
+            this.buttonConfig.Location = new System.Drawing.Point(8, 35);
+            this.buttonConfig.Name = "buttonConfig";
+            this.buttonConfig.Size = new System.Drawing.Size(45, 23);
+            this.buttonConfig.TabIndex = 20;
+            this.buttonConfig.Text = "設定";
+            this.buttonConfig.UseVisualStyleBackColor = true;
+            this.buttonConfig.Click += new System.EventHandler(this.buttonConfig_Click);
             // 
             // labelMin
             // 
@@ -401,7 +401,7 @@ namespace EleCon
             this.ClientSize = new System.Drawing.Size(792, 543);
             this.Controls.Add(this.buttonPrint);
             this.Controls.Add(this.labelMin);
-            this.Controls.Add(this.button1);
+            this.Controls.Add(this.buttonConfig);
             this.Controls.Add(this.chart1);
             this.Controls.Add(this.buttonFutureEnd);
             this.Controls.Add(this.buttonPastEnd);
@@ -468,7 +468,7 @@ namespace EleCon
         private System.Windows.Forms.Button buttonPastSkip;
         private System.Windows.Forms.Button buttonPastEnd;
         private System.Windows.Forms.Button buttonFutureEnd;
-        private System.Windows.Forms.Button button1;
+        private System.Windows.Forms.Button buttonConfig;
         private System.Windows.Forms.Label labelMin;
         private System.Windows.Forms.Button button30Min;
         private System.Windows.Forms.ToolTip toolTip1;

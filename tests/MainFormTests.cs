@@ -270,7 +270,7 @@ namespace Tests
                 list.SelectedIndex = 1;
                 Find<Button>("buttonOK", f).PerformClick();
             });
-            Click("button1");
+            Click("buttonConfig");
 
             Assert.Equal(2, listed);
             Assert.Equal(dbPath, form.config.dbPath);
@@ -304,7 +304,7 @@ namespace Tests
                     Find<Button>("buttonCancel", f).PerformClick();
                 });
             });
-            Click("button1");
+            Click("buttonConfig");
 
             Assert.Equal("EleCon 1.0.0.0 エラー", caption);
             Assert.Equal(0, listed);
