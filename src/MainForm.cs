@@ -25,31 +25,19 @@ namespace EleCon
 
         public static string MyTitle()
         {
-            string s;
-
             // Title
-            s = ((AssemblyTitleAttribute)System.Attribute.GetCustomAttribute(Assembly.GetExecutingAssembly(), typeof(AssemblyTitleAttribute))).Title;
-
-            return s;
+            return ((AssemblyTitleAttribute)System.Attribute.GetCustomAttribute(Assembly.GetExecutingAssembly(), typeof(AssemblyTitleAttribute))).Title;
         }
 
         public static string MyVer()
         {
-            string s;
-
             // Version
-            s = Assembly.GetExecutingAssembly().GetName().Version.ToString();
-
-            return s;
+            return Assembly.GetExecutingAssembly().GetName().Version.ToString();
         }
 
         public static string MyTitleVer()
         {
-            string s;
-
-            s = MyTitle() + " " + MyVer();
-
-            return s;
+            return MyTitle() + " " + MyVer();
         }
 
 
@@ -325,8 +313,7 @@ namespace EleCon
 
                 // If trimming would leave under 10 minutes, the view becomes a 10-minute window
                 // centred on the old midpoint, so the range can never invert.
-                double xx = (DtEnd - DtBegin).TotalMinutes;
-                if (xx < 10)
+                if ((DtEnd - DtBegin).TotalMinutes < 10)
                 {
                     DtBegin = baseDt.AddMinutes(-5);
                     DtEnd = baseDt.AddMinutes(5);
